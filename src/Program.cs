@@ -41,7 +41,10 @@ namespace Word_Game
             while(i <= 0 || i >=3){
                 Console.WriteLine("\n1. Water Island , Please put the number beside the place");
                 Console.Write("\nWhich Island do you want to travel to: ");
-                int.TryParse(Console.ReadLine(), out i);
+                string line = Console.ReadLine();
+                // Redirected input that has ended stays ended, so asking again would never stop.
+                if(line == null && Console.IsInputRedirected) return;
+                int.TryParse(line, out i);
             }
             // An input of 2 passes the loop but fails this test, so the whole introduction
             // restarts and the name is asked for again.
